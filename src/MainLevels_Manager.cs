@@ -232,7 +232,7 @@ public class MainLevels_Manager : MonoBehaviour {
 		// hitOnce is only set after this delay. If it starts false, animal taps are ignored until
 		// a target has been chosen.
 		yield return new WaitForSeconds(2);
-		currentAnimalToPick = animalArray[Random.Range(0,animalArray.Length-1)];
+		currentAnimalToPick = animalArray[Random.Range(0,animalArray.Length)];
 		animalToPickText.text = "Find the " + currentAnimalToPick.name;
 		animalToPickText.Commit();
 		hitOnce = true;
@@ -251,7 +251,7 @@ public class MainLevels_Manager : MonoBehaviour {
 			currency= currency + Random.Range(50,100);
 			currencytext.text = "Experience: " + currency;
 			currencytext.Commit();
-			currentAnimalToPick = animalArray[Random.Range(0,animalArray.Length-1)];
+			currentAnimalToPick = animalArray[Random.Range(0,animalArray.Length)];
 			animalToPickText.text = "Congrats! Now Find a " + currentAnimalToPick.name;
 			animalToPickText.Commit();
 		}
@@ -261,7 +261,7 @@ public class MainLevels_Manager : MonoBehaviour {
 			currency = currency - Random.Range(50,100);
 			currencytext.text = "Experience: " + currency;
 			currencytext.Commit();
-			currentAnimalToPick = animalArray[Random.Range(0,animalArray.Length-1)];
+			currentAnimalToPick = animalArray[Random.Range(0,animalArray.Length)];
 			animalToPickText.text = "Wrong! Now Find a " + currentAnimalToPick.name;
 			animalToPickText.Commit();
 		}
@@ -454,7 +454,7 @@ public class MainLevels_Manager : MonoBehaviour {
 									holdingFood = false;
 									
 									
-									currentAnimalToPick = animalArray[Random.Range(0,animalArray.Length-1)];
+									currentAnimalToPick = animalArray[Random.Range(0,animalArray.Length)];
 									animalToPickText.text = "Now Find a " + currentAnimalToPick.name;
 									animalToPickText.Commit();
 									
