@@ -89,7 +89,7 @@ public class LevelTests
 		play.Run("wait 1200");
 		foreach ((string food, int amount) in new[] { ("Grass", 10), ("Corn", 20), ("Cereal", 50), ("Vitamin", 100) })
 		{
-			play.Run(play.TapOn("Market"), "send _Controller " + food, "wait 0.2");
+			Assert.EndsWith("on Shop\noff Shop\n", Regex.Replace(play.Run(play.TapOn("Market"), "send _Controller " + food, "wait 0.2"), "animation .*\n", ""));
 			Assert.Matches("text foodTextMesh \"You are holding [^\"]*\\(" + amount + " Hunger\\)\"", play.Run("show"));
 			float x = play.Shown("collider Mammoth Animal at ("), hunger = Hunger(play, x);
 			play.Run(play.TapOn("Mammoth"));
