@@ -109,11 +109,6 @@ namespace UnityEngine
 			return Clicked(Record(position, "button " + image?.name));
 		}
 
-		public static void Label (Rect position, string text)
-		{
-			Record(position, "label \"" + text + "\"");
-		}
-
 		public static void Label (Rect position, string text, GUIStyle style)
 		{
 			Record(position, "label \"" + text + "\"");
