@@ -5,9 +5,9 @@ using Xunit;
 /// <summary>The menu, loading, controls and pro-unlock screens.</summary>
 public class ScreenTests
 {
-	static bool Shows (string screenObject)
+	static GUITexture Picture (string name)
 	{
-		return ((GUITexture) GameObject.Find(screenObject).GetComponent(typeof(GUITexture))).enabled;
+		return (GUITexture) GameObject.Find(name).GetComponent(typeof(GUITexture));
 	}
 
 	[Fact]
@@ -34,7 +34,7 @@ public class ScreenTests
 			Assert.StartsWith("load " + level + "\n", play.Run("key Escape"));
 		}
 		Play menu = new Play();
-		GUITexture loadingScreen = (GUITexture) GameObject.Find("loadingScreen").GetComponent(typeof(GUITexture));
+		GUITexture loadingScreen = Picture("loadingScreen");
 		menu.Run("tap 280 360");
 		Assert.True(loadingScreen.enabled);
 	}
@@ -93,16 +93,18 @@ public class ScreenTests
 	[Fact]
 	public void ControlButtonsChooseTheSchemeOfTheRememberedLevel ()
 	{
-		foreach ((string button, string off) in new[] { ("Default", "MyFPS"), ("Joystick", "FirstPersonControl") })
+		foreach ((string button, string on, string off) in new[] { ("Default", "MyFPS", "FirstPersonControl"), ("Joystick", "FirstPersonControl", "MyFPS") })
 		{
 			Play play = new Play();
 			play.Run("tap 640 360", "wait 0.2");
-			Assert.False(Shows("loadingScreen"));
+			GUITexture loadingScreen = Picture("loadingScreen");
+			Assert.False(loadingScreen.enabled);
 			Assert.Equal("load Loading\n", play.Run("send _Controller " + button));
+			Assert.True(loadingScreen.enabled);
 			Assert.Contains("load Wild\n", play.Run("wait 0.2"));
 			string screen = play.Run("show");
-			Assert.Contains("disabled FPS Player " + (off == "MyFPS" ? "FirstPersonControl" : "MyFPS"), screen);
-			Assert.DoesNotContain("disabled FPS Player " + off, screen);
+			Assert.Contains("disabled FPS Player " + off, screen);
+			Assert.DoesNotContain("disabled FPS Player " + on, screen);
 		}
 	}
 
