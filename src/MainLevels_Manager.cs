@@ -374,8 +374,8 @@ public class MainLevels_Manager : MonoBehaviour {
 	public void Update () {
 		
 		// Tap debounce: after an animal tap, further animal taps are ignored until 0.2 s of frame
-		// time has built up.
-		if(!hitOnce) {
+		// time has built up. Before Start has named an animal, they stay ignored.
+		if(!hitOnce && currentAnimalToPick) {
 			hitAgainTime = hitAgainTime + Time.deltaTime;
 			if(hitAgainTime > 0.2f) {
 				hitOnce = true;

@@ -43,6 +43,11 @@ public class LevelTests
 	public void NamedAnimalGivesExperienceAnotherTakesItAndEachShowsItsCard ()
 	{
 		Play play = Play.Level("Jungle");
+		play.Run("wait 0.4");
+		string early = play.Run(play.TapOn("Tiger"), "wait 0.4");
+		Assert.DoesNotContain("sound", early);
+		Assert.DoesNotContain("error", early);
+		Assert.DoesNotContain("disabled Tiger Waypoint", play.Run("show"));
 		play.Run("wait 2");
 		string named = play.Named();
 		Assert.Equal("animation " + named + " tap\nsound " + named + "\n", play.Run(play.TapOn(named)));
