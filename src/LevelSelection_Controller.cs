@@ -191,7 +191,7 @@ public class LevelSelection_Controller : MonoBehaviour
 						inset.width = buttonWidth;
 						inset.height = buttonHeight;
 						//Calculate the positions
-						buttonXPos = Screen.width / 2 + buttonWidth * 1.5f + buttonWidth / 8;
+						buttonXPos = Screen.width / 2 + buttonWidth / 2 + buttonWidth / 8;
 						buttonYPos = Screen.height / 2 - buttonHeight / 2; 
 						//Set the button positions
 						inset.x = buttonXPos;

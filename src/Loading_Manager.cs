@@ -72,7 +72,7 @@ public class Loading_Manager : MonoBehaviour
 			messageFontToUse = Font_Myr_Array[6];
 		else if(screenDPI >= 350 && screenDPI < 375)
 			messageFontToUse = Font_Myr_Array[7];
-		else if(screenDPI > 375)
+		else if(screenDPI >= 375)
 			messageFontToUse = Font_Myr_Array[8];
 
 		factTextStyle = new GUIStyle();
@@ -80,11 +80,11 @@ public class Loading_Manager : MonoBehaviour
 		factTextStyle.normal.textColor = Color.cyan;
 
 		showAnimalFact = true;
-		sizeOfFactText = factTextStyle.CalcSize (new GUIContent(animalFacts[factRandomNumber]));	
 
 		// The int overload gives 0 to 24, so animalFacts needs at least 25 entries.
 		factRandomNumber = (int)Mathf.Round(UnityEngine.Random.Range(0, 25));
 		textFact.text = animalFacts[factRandomNumber];
+		sizeOfFactText = factTextStyle.CalcSize (new GUIContent(animalFacts[factRandomNumber]));	
 		// tk2dTextMesh applies text changes only on Commit.
 		textFact.Commit();
 		

@@ -199,7 +199,7 @@ public class MainLevels_Manager : MonoBehaviour {
 			descriptionFontToUse = descriptionFontsArray[7];
 			titleFontToUse = titleFontsArray[10];
 		}
-		else if(screenDPI > 375) {
+		else if(screenDPI >= 375) {
 			descriptionFontToUse = descriptionFontsArray[8];
 			titleFontToUse = titleFontsArray[11];
 		}
@@ -275,6 +275,7 @@ public class MainLevels_Manager : MonoBehaviour {
 		shopMenu.SetActiveRecursively(false);
 		
 		removeBack = false;
+		holdingFood = isHolding;
 	}
 	
 	public void Vitamin() {
@@ -293,7 +294,7 @@ public class MainLevels_Manager : MonoBehaviour {
 			foodTextMesh.Commit();
 			amountToFeed = 100;
 		
-		shopMenu.SetActiveRecursively(false);
+		Back();
 		
 			
 		}
@@ -317,7 +318,7 @@ public class MainLevels_Manager : MonoBehaviour {
 			foodTextMesh.text = holdFood;
 			foodTextMesh.Commit();
 			amountToFeed = 50;
-		shopMenu.SetActiveRecursively(false);
+		Back();
 		
 		}
 		else {
@@ -339,7 +340,7 @@ public class MainLevels_Manager : MonoBehaviour {
 			foodTextMesh.text = holdFood;
 			foodTextMesh.Commit();
 			amountToFeed = 10;
-		shopMenu.SetActiveRecursively(false);
+		Back();
 		}
 		else {
 			GameObject shopOrbs = Instantiate(notEnough, notEnough.transform.position, notEnough.transform.rotation) as GameObject;
@@ -361,7 +362,7 @@ public class MainLevels_Manager : MonoBehaviour {
 			foodTextMesh.text = holdFood;
 			foodTextMesh.Commit();
 			amountToFeed = 20;
-		shopMenu.SetActiveRecursively(false);
+		Back();
 		
 			
 		}
@@ -442,8 +443,9 @@ public class MainLevels_Manager : MonoBehaviour {
 									StartCoroutine(TimeToWait());
 									
 								}
-								// holdingFood is set when the market opens and cleared only here.
-								// That routes this tap to feeding instead of the quiz.
+								// holdingFood is set when the market opens, kept by Back only while
+								// food is held, and cleared here. That routes this tap to feeding
+								// instead of the quiz.
 								if(hit.transform.tag == "Animal" && hitOnce && holdingFood) {
 									
 									hitOnce = false;
@@ -460,9 +462,9 @@ public class MainLevels_Manager : MonoBehaviour {
 									
 								}
 								
-							// The HUD texts are hidden on any market tap. Back turns them on
+							// The HUD texts are hidden when the market opens. Back turns them on
 							// again.
-							if(hit.transform.tag == "Market") {
+							if(hit.transform.tag == "Market" && !isHolding) {
 							currencytext.gameObject.active = false;
 							animalToPickText.gameObject.active = false;
 							}

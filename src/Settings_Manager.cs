@@ -126,7 +126,7 @@ public class Settings_Manager : MonoBehaviour
 		}
 		
 		// Only LoadLevel goes through this, so it must run after fontToUse is set.
-		percentageLoaded =Application.GetStreamProgressForLevel(4) *10;
+		percentageLoaded =Application.GetStreamProgressForLevel(4) *100;
 	}
 	
 	/*******************************************************************************/

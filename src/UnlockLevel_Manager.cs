@@ -133,7 +133,7 @@ public class UnlockLevel_Manager : MonoBehaviour
 			messageFontToUse 		 = Font_Myr_Array[7];
 			titleFontToUse = Fonts[10];
 		}
-		else if(screenDPI > 375)
+		else if(screenDPI >= 375)
 		{
 			messageFontToUse 		 = Font_Myr_Array[8];
 			titleFontToUse = Fonts[11];

@@ -84,8 +84,8 @@ public class LevelTests
 		Assert.Equal(4, Regex.Matches(play.Run("wait 0.1"), "destroy NotEnough\\(Clone\\)").Count);
 		Assert.Equal("on animalToPickText\non currencytext\noff Shop\n", play.Run("send _Controller Back"));
 		Assert.Contains("backButtonPicture", play.Run("show"));
-		play.Run(play.TapOn("Mammoth"));
-		Assert.Matches("text animalToPickText \"Now Find a \\w+\"", play.Run("show"));
+		play.Run(play.TapOn(play.Named()));
+		Assert.Matches("text animalToPickText \"Congrats! Now Find a \\w+\"", play.Run("show"));
 		while (play.Shown("text currencytext \"Experience: ") < 1000)
 		{
 			play.Run(play.TapOn(play.Named()), "wait 1");
@@ -94,12 +94,15 @@ public class LevelTests
 		play.Run("wait 1200");
 		foreach ((string food, int amount) in new[] { ("Grass", 10), ("Corn", 20), ("Cereal", 50), ("Vitamin", 100) })
 		{
-			Assert.EndsWith("on Shop\noff Shop\n", Regex.Replace(play.Run(play.TapOn("Market"), "send _Controller " + food, "wait 0.2"), "animation .*\n", ""));
+			Assert.EndsWith("on Shop\non animalToPickText\non currencytext\noff Shop\n", Regex.Replace(play.Run(play.TapOn("Market"), "send _Controller " + food, "wait 0.2"), "animation .*\n", ""));
+			Assert.Equal("", Regex.Replace(play.Run(play.TapOn("Market")), "animation .*\n", ""));
 			Assert.Matches("text foodTextMesh \"You are holding [^\"]*\\(" + amount + " Hunger\\)\"", play.Run("show"));
 			float x = play.Shown("collider Mammoth Animal at ("), hunger = Hunger(play, x);
 			play.Run(play.TapOn("Mammoth"));
 			Assert.InRange(Hunger(play, x), System.Math.Min(hunger + amount - 1, 100), System.Math.Min(hunger + amount + 1, 100));
 		}
+		play.Run("wait 0.2", play.TapOn(play.Named()));
+		Assert.Contains("gui button cancelButtonPicture", play.Run("wait 1", "show"));
 	}
 
 	/// <summary>The hunger that shows by the animal at x in the second row, with the player beside it.</summary>
