@@ -38,7 +38,7 @@ public class ActivateObjects : MonoBehaviour
 			if (!(obj is Transform))
 			obj = RuntimeServices.Coerce(obj, typeof(Transform));
 			o = (Transform) obj;
-			((Transform) o).gameObject.SetActiveRecursively(false);
+			o.gameObject.SetActiveRecursively(false);
 			// Hands the element back to the runtime enumerator; ObjEnable below does the same with
 			// true.
 			UnityRuntimeServices.Update(enumerator, o);
@@ -55,7 +55,7 @@ public class ActivateObjects : MonoBehaviour
 			if (!(obj is Transform))
 			obj = RuntimeServices.Coerce(obj, typeof(Transform));
 			o = (Transform) obj;
-			((Transform) o).gameObject.SetActiveRecursively(true);
+			o.gameObject.SetActiveRecursively(true);
 			UnityRuntimeServices.Update(enumerator, o);
 		}
 	}

@@ -25,26 +25,26 @@ public class ActivateObjectsOnCollider : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay ( Collider other )
 	{
-		if ((other).gameObject.tag == "Animal")
+		if (other.gameObject.tag == "Animal")
 		{
-			(((other).transform).parent).gameObject.active = false;
+			other.transform.parent.gameObject.active = false;
 		}
-		if ((other).gameObject.tag == "Tree")
+		if (other.gameObject.tag == "Tree")
 		{
-			((other).transform).gameObject.SetActiveRecursively(false);
+			other.transform.gameObject.SetActiveRecursively(false);
 		}
 	}
 
 	public virtual void OnTriggerExit ( Collider other )
 	{
-		if ((other).gameObject.tag == "Animal")
+		if (other.gameObject.tag == "Animal")
 		{
-			(((other).transform).parent).gameObject.active = true;
+			other.transform.parent.gameObject.active = true;
 		}
 		// Only objects tagged TreeOn are shown again on exit; objects tagged Tree are not.
-		if ((other).gameObject.tag == "TreeOn")
+		if (other.gameObject.tag == "TreeOn")
 		{
-			((other).transform).gameObject.SetActiveRecursively(true);
+			other.transform.gameObject.SetActiveRecursively(true);
 		}
 	}
 }

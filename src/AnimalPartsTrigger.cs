@@ -20,19 +20,19 @@ public class AnimalPartsTrigger : MonoBehaviour
 
 	public virtual void OnTriggerEnter ( Collider other )
 	{
-		if ((other).gameObject.tag == "Part1")
+		if (other.gameObject.tag == "Part1")
 		{
 			AnimalPart1.SetActiveRecursively(true);
 		}
-		if ((other).gameObject.tag == "Part2")
+		if (other.gameObject.tag == "Part2")
 		{
 			AnimalPart2.SetActiveRecursively(true);
 		}
-		if ((other).gameObject.tag == "Part3")
+		if (other.gameObject.tag == "Part3")
 		{
 			AnimalPart3.SetActiveRecursively(true);
 		}
-		if ((other).gameObject.tag == "Part4")
+		if (other.gameObject.tag == "Part4")
 		{
 			AnimalPart4.SetActiveRecursively(true);
 		}
@@ -40,19 +40,19 @@ public class AnimalPartsTrigger : MonoBehaviour
 
 	public virtual void OnTriggerExit ( Collider other )
 	{
-		if ((other).gameObject.tag == "Part1")
+		if (other.gameObject.tag == "Part1")
 		{
 			AnimalPart1.SetActiveRecursively(false);
 		}
-		if ((other).gameObject.tag == "Part2")
+		if (other.gameObject.tag == "Part2")
 		{
 			AnimalPart2.SetActiveRecursively(false);
 		}
-		if ((other).gameObject.tag == "Part3")
+		if (other.gameObject.tag == "Part3")
 		{
 			AnimalPart3.SetActiveRecursively(false);
 		}
-		if ((other).gameObject.tag == "Part4")
+		if (other.gameObject.tag == "Part4")
 		{
 			AnimalPart4.SetActiveRecursively(false);
 		}

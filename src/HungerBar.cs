@@ -2,8 +2,6 @@ using UnityEngine;
 
 using System;
 
-using Boo.Lang.Runtime;
-
 using System.Collections;
 
 
@@ -25,7 +23,7 @@ public class HungerBar : MonoBehaviour
 	
 	public tk2dTextMesh animalDiedText;
 	
-	private object playOnce;
+	private bool playOnce;
 	
 	public string animationToPlay;
 
@@ -49,7 +47,7 @@ public class HungerBar : MonoBehaviour
 		// Die starts only while hunger is between 0 and -0.05. That needs a frame's drop under
 		// 0.05, which holds for frames shorter than 0.5 seconds. playOnce keeps it from starting
 		// twice.
-		if ((hunger < 0f) && (hunger > -0.05f) && RuntimeServices.ToBool(playOnce))
+		if ((hunger < 0f) && (hunger > -0.05f) && playOnce)
 		{
 			playOnce = false;
 			StartCoroutine_Auto(Die());
@@ -61,7 +59,7 @@ public class HungerBar : MonoBehaviour
 		// The label shows only within 20 units of the player and while hunger is above zero.
 		if ((dist < 20) && !(hunger <= 0))
 		{
-			GUI.Label(new Rect(screenPos.x, screenPos.y + yOffset, (float)100, (float)25), RuntimeServices.op_Addition("Hunger: ", hunger.ToString("F0")), myStyle);
+			GUI.Label(new Rect(screenPos.x, screenPos.y + yOffset, 100, 25), "Hunger: " + hunger.ToString("F0"), myStyle);
 		}
 	}
 
@@ -72,17 +70,17 @@ public class HungerBar : MonoBehaviour
 	public virtual IEnumerator Die ()
 	{
 		animation.Play(animationToPlay);
-		if ((bool) (Waypoint) GetComponent(typeof(Waypoint)))
+		if ((Waypoint) GetComponent(typeof(Waypoint)))
 		{
-			((Behaviour) ((Waypoint) GetComponent(typeof(Waypoint)))).enabled = false;
+			((Waypoint) GetComponent(typeof(Waypoint))).enabled = false;
 		}
 		yield return new WaitForSeconds(2);
-		animalDiedText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("A ", ((transform).name)), " has died!!");
+		animalDiedText.text = "A " + transform.name + " has died!!";
 		animalDiedText.Commit();
 		yield return new WaitForSeconds(2);
 		animalDiedText.text = String.Empty;
 		animalDiedText.Commit();
-		((Behaviour) ((HungerBar) GetComponent(typeof(HungerBar)))).enabled = false;
+		((HungerBar) GetComponent(typeof(HungerBar))).enabled = false;
 		rigidbody.active = false;
 		((MainLevels_Manager) GameObject.Find("_Controller").GetComponent(typeof(MainLevels_Manager))).numberOfAnimals = ((MainLevels_Manager) GameObject.Find("_Controller").GetComponent(typeof(MainLevels_Manager))).numberOfAnimals - 1;
 	}

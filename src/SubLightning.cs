@@ -43,12 +43,11 @@ public class SubLightning : MonoBehaviour
 	/// </summary>
 	public virtual void UpdateChains ()
 	{
-		bool flag = true;
 		int index = 1;
 		Vector3 chainPos = new Vector3();
 		float Znum = 0;
 		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-		if (pointDown == flag)
+		if (pointDown)
 		{
 			// A branch that points down is first given a random orientation.
 			transform.eulerAngles = new Vector3(UnityEngine.Random.Range(60, 120), UnityEngine.Random.Range(-180, 180), UnityEngine.Random.Range(-90, 90));
@@ -65,7 +64,7 @@ public class SubLightning : MonoBehaviour
 		}
 		// curPos holds only the points added by the loop, not vertex 0.
 		curPos = (Vector3[]) array.ToBuiltin(typeof(Vector3));
-		if (glow == flag)
+		if (glow)
 		{
 			Glow();
 		}

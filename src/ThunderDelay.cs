@@ -15,8 +15,7 @@ public class ThunderDelay : MonoBehaviour
 
 	public virtual IEnumerator Start ()
 	{
-		bool flag = true;
-		if (delaySound == flag)
+		if (delaySound)
 		{
 			// Sound travels at 340.29 units per second, so a bolt 680 units away is heard 2
 			// seconds late.

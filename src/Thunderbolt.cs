@@ -50,30 +50,28 @@ public class Thunderbolt : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Argument order is color, width, jump, maxDistance, sparks, spread, timeOut, glow,
-	/// createLight; color and width reach the line renderer only if set before Start.
+	/// Color and width reach the line renderer only if set before Start.
 	/// </summary>
-	public virtual void SetStats (Color a, float b, float c, int d, bool e, float f, float g, bool h, bool i)
+	public virtual void SetStats (Color color, float width, float jump, int maxDistance, bool sparks, float spread, float timeOut, bool glow, bool createLight)
 	{
-		color = a;
-		width = b;
-		jump = c;
-		maxDistance = d;
-		sparks = e;
-		spread = f;
-		timeOut = g;
-		glow = h;
-		createLight = i;
+		this.color = color;
+		this.width = width;
+		this.jump = jump;
+		this.maxDistance = maxDistance;
+		this.sparks = sparks;
+		this.spread = spread;
+		this.timeOut = timeOut;
+		this.glow = glow;
+		this.createLight = createLight;
 	}
 
 	public virtual void UpdateBolt ()
 	{
-		bool flag = true;
 		RaycastHit hit = new RaycastHit();
 		int index = 0;
 		float Ynum = 0f;
 		Vector3 Knot = new Vector3();
-		float boltLenght = 0f;
+		float boltLength = 0f;
 		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
 		// A downward ray sets the bolt length to the ground distance plus 2, rounded: a hit at
 		// 37.6 gives 40. With no hit within maxDistance the full maxDistance is used.
@@ -90,36 +88,36 @@ public class Thunderbolt : MonoBehaviour
 			lineRenderer.SetVertexCount(index + 1);
 			// Each vertex drops 1.5 to 3.5 units, so a length of 40 takes 12 to 27 vertices.
 			Vector3 vector3 = new Vector3(UnityEngine.Random.Range(-jump + Knot.x, jump + Knot.x), UnityEngine.Random.Range(-3.5f, -1.5f), UnityEngine.Random.Range(-jump + Knot.z, jump + Knot.z));
-			boltLenght += vector3.y;
+			boltLength += vector3.y;
 			vector3.y = vector3.y + Ynum;
 			Ynum = vector3.y;
 			lineRenderer.SetPosition(index, vector3);
 			// With spread 0.1 a spark appears at about 0.1 / 1.1, roughly 9%, of vertices.
-			if (sparks == flag && UnityEngine.Random.Range(-1f, spread) > 0)
+			if (sparks && UnityEngine.Random.Range(-1f, spread) > 0)
 			{
 				Transform sparkTransform = (Transform) UnityEngine.Object.Instantiate(spark, this.transform.position, this.transform.rotation);
 				SubLightning subLightning = (SubLightning) sparkTransform.GetComponent(typeof(SubLightning));
 				sparkTransform.parent = this.transform;
-				sparkTransform.transform.localPosition = vector3;
+				sparkTransform.localPosition = vector3;
 				subLightning.color = color;
 				subLightning.frequency = timeOut;
 			}
-			// boltLenght sums the drops as negative values, so one light is placed after each 20
+			// boltLength sums the drops as negative values, so one light is placed after each 20
 			// or more units of descent.
-			if ((boltLenght < -20f) && (createLight == flag))
+			if ((boltLength < -20f) && createLight)
 			{
 				Transform lightTransform = (Transform) UnityEngine.Object.Instantiate(lightningLight, this.transform.position, this.transform.rotation);
 				lightTransform.parent = this.transform;
-				lightTransform.transform.localPosition = vector3;
+				lightTransform.localPosition = vector3;
 				lightTransform.light.color = color;
-				boltLenght = 0;
+				boltLength = 0;
 			}
 			index++;
 			Knot = vector3;
 			array.Add(Knot);
 		}
 		curPos = (Vector3[]) array.ToBuiltin(typeof(Vector3));
-		if (glow == flag)
+		if (glow)
 		{
 			Glow();
 		}

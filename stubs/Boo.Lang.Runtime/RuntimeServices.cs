@@ -1,5 +1,5 @@
 // Stand-in for the Boo runtime's RuntimeServices, which UnityScript code converted to C# calls:
-// only the coercion, truth and string joining that the game's scripts use.
+// only the coercion that the game's scripts use.
 using System;
 
 namespace Boo.Lang.Runtime
@@ -10,17 +10,6 @@ namespace Boo.Lang.Runtime
 		public static object Coerce (object value, Type toType)
 		{
 			return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
-		}
-
-		/// <summary>A bool is itself; anything else is true when it is there.</summary>
-		public static bool ToBool (object value)
-		{
-			return value is bool b ? b : value != null;
-		}
-
-		public static string op_Addition (string lhs, string rhs)
-		{
-			return lhs + rhs;
 		}
 	}
 }
