@@ -104,23 +104,22 @@ public class LevelSelection_Controller : MonoBehaviour
 				button3_guiTexture.texture = oceanButtonPicture;
 				// Fonts step every 25 dpi. Screen.dpi is 0 when the device cannot report it, which
 				// selects messageFont1. A 320 dpi screen gets messageFont6.
-				var messageFontId = screenDPI;
 				
-				if (messageFontId < 200)
+				if (screenDPI < 200)
 						messageFontToUse = messageFont1;
-				else if (messageFontId < 225)
+				else if (screenDPI < 225)
 						messageFontToUse = messageFont2;
-				else if (messageFontId < 250)
+				else if (screenDPI < 250)
 						messageFontToUse = messageFont3;
-				else if (messageFontId < 275)
+				else if (screenDPI < 275)
 						messageFontToUse = messageFont4;
-				else if (messageFontId < 300)
+				else if (screenDPI < 300)
 						messageFontToUse = messageFont5;
-				else if (messageFontId < 325)
+				else if (screenDPI < 325)
 						messageFontToUse = messageFont6;
-				else if (messageFontId < 350)
+				else if (screenDPI < 350)
 						messageFontToUse = messageFont7;
-				else if (messageFontId < 375)
+				else if (screenDPI < 375)
 						messageFontToUse = messageFont8;
 				else
 						messageFontToUse = messageFont9;
@@ -211,10 +210,10 @@ public class LevelSelection_Controller : MonoBehaviour
 				
 				if (openOceanDialog) {
 						// Half-size windows offset by a quarter of the screen sit centred.
-						Rect openOceanDialogg = GUI.Window (0, new Rect ((Screen.width / 4), (Screen.height / 4), dialogWidth, dialogHeight), OpenOceanDialog, "");
+						GUI.Window (0, new Rect ((Screen.width / 4), (Screen.height / 4), dialogWidth, dialogHeight), OpenOceanDialog, "");
 				}
 				if (openPreHistoricDialog) {
-						Rect opendialgg = GUI.Window (0, new Rect ((Screen.width / 4), (Screen.height / 4), dialogWidth, dialogHeight), OpenPreHistoricDialog, "");
+						GUI.Window (0, new Rect ((Screen.width / 4), (Screen.height / 4), dialogWidth, dialogHeight), OpenPreHistoricDialog, "");
 				}
 		}
 	

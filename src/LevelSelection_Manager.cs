@@ -138,7 +138,7 @@ public class LevelSelection_Manager : MonoBehaviour
 			messageFontToUse = Font_Myr_Array[4];
 			titleFontToUse = Fonts[7];
         }
-		else if(screenDPI >= 200 && screenDPI < 325)
+		else if(screenDPI >= 300 && screenDPI < 325)
         {
 			messageFontToUse = Font_Myr_Array[5];
 			titleFontToUse = Fonts[8];
@@ -281,7 +281,6 @@ public class LevelSelection_Manager : MonoBehaviour
 			// Only a single-finger touch counts, and only on its first frame, so a held touch does
 			// not trigger a second load.
 			if (Input.touchCount == 1) {
-				Touch touch = Input.touches[0];
 				if (Input.GetTouch(0).phase == TouchPhase.Began){
 					if (button1_guiTexture.HitTest(Input.GetTouch(0).position,mainCamera)) {
 						// Each level button does nothing while the About popup is active, so a
@@ -348,7 +347,7 @@ public class LevelSelection_Manager : MonoBehaviour
 		if(showWindow)
 		{
 			// The window is empty-titled because ShowPopup draws its own title label.
-			Rect windowRect = GUI.Window(0, windowDimensions, ShowPopup, string.Empty);
+			GUI.Window(0, windowDimensions, ShowPopup, string.Empty);
 		}
 		
 		if(showAnimalFact)

@@ -23,7 +23,7 @@ public class Level_Controller : MonoBehaviour
 	/// </summary>
 	float windowWidth = Screen.width/2;
 	float windowHeight = Screen.height/2;
-	float	horizWindowPostion = Screen.width/4;
+	float	horizWindowPosition = Screen.width/4;
 	float vertWindowPosition = Screen.height/4;
 	float widthBackButton = Screen.width/7;
 	float heightBackButton = Screen.height/14;
@@ -151,7 +151,7 @@ public class Level_Controller : MonoBehaviour
 		{		
 		if (showWindow)
 		{
-			Rect windowTemp = GUI.Window (0, new Rect (horizWindowPostion, vertWindowPosition, windowWidth, windowHeight), DoMyWindow, currentAnimalName);
+			GUI.Window (0, new Rect (horizWindowPosition, vertWindowPosition, windowWidth, windowHeight), DoMyWindow, currentAnimalName);
 		}
 			
 		if (GUI.Button(new Rect(15, 12, widthBackButton, heightBackButton), "Back"))

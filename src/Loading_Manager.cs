@@ -66,7 +66,7 @@ public class Loading_Manager : MonoBehaviour
 			messageFontToUse = Font_Myr_Array[3];
 		else if(screenDPI >= 275 && screenDPI < 300)
 			messageFontToUse = Font_Myr_Array[4];
-		else if(screenDPI >= 200 && screenDPI < 325)
+		else if(screenDPI >= 300 && screenDPI < 325)
 			messageFontToUse = Font_Myr_Array[5];
 		else if(screenDPI >= 325 && screenDPI < 350)
 			messageFontToUse = Font_Myr_Array[6];

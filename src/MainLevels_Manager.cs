@@ -187,7 +187,7 @@ public class MainLevels_Manager : MonoBehaviour {
 			descriptionFontToUse = descriptionFontsArray[4];
 			titleFontToUse = titleFontsArray[7];
 		}
-		else if(screenDPI >= 200 && screenDPI < 325) {
+		else if(screenDPI >= 300 && screenDPI < 325) {
 			descriptionFontToUse = descriptionFontsArray[5];
 			titleFontToUse = titleFontsArray[8];
 		}
@@ -300,8 +300,8 @@ public class MainLevels_Manager : MonoBehaviour {
 		}
 		else {
 			// The warning object removes itself after one second.
-			GameObject shopOrbs = Instantiate(notEnough, notEnough.transform.position, notEnough.transform.rotation) as GameObject;
-			Destroy(shopOrbs, 1);
+			GameObject notEnoughWarning = Instantiate(notEnough, notEnough.transform.position, notEnough.transform.rotation) as GameObject;
+			Destroy(notEnoughWarning, 1);
 		}
 	}
 	
@@ -322,8 +322,8 @@ public class MainLevels_Manager : MonoBehaviour {
 		
 		}
 		else {
-			GameObject shopOrbs = Instantiate(notEnough, notEnough.transform.position, notEnough.transform.rotation) as GameObject;
-			Destroy(shopOrbs, 1);
+			GameObject notEnoughWarning = Instantiate(notEnough, notEnough.transform.position, notEnough.transform.rotation) as GameObject;
+			Destroy(notEnoughWarning, 1);
 		}
 	}
 	
@@ -343,8 +343,8 @@ public class MainLevels_Manager : MonoBehaviour {
 		Back();
 		}
 		else {
-			GameObject shopOrbs = Instantiate(notEnough, notEnough.transform.position, notEnough.transform.rotation) as GameObject;
-			Destroy(shopOrbs, 1);
+			GameObject notEnoughWarning = Instantiate(notEnough, notEnough.transform.position, notEnough.transform.rotation) as GameObject;
+			Destroy(notEnoughWarning, 1);
 		}
 	}
 	
@@ -367,8 +367,8 @@ public class MainLevels_Manager : MonoBehaviour {
 			
 		}
 		else {
-			GameObject shopOrbs = Instantiate(notEnough, notEnough.transform.position, notEnough.transform.rotation) as GameObject;
-			Destroy(shopOrbs, 1);
+			GameObject notEnoughWarning = Instantiate(notEnough, notEnough.transform.position, notEnough.transform.rotation) as GameObject;
+			Destroy(notEnoughWarning, 1);
 		}
 	}
 	
@@ -517,7 +517,7 @@ public class MainLevels_Manager : MonoBehaviour {
 		// While the shop is open, the card, back button and settings button are not drawn.
 		if(!removeBack) {
 		if (showAnimalDetail) {
-			Rect windowRect = GUI.Window (0, new Rect (windowDimensions.x,windowDimensions.y, windowDimensions.width, windowDimensions.height), ShowAnimalDetail, "");
+			GUI.Window (0, new Rect (windowDimensions.x,windowDimensions.y, windowDimensions.width, windowDimensions.height), ShowAnimalDetail, "");
 		} 
 
 		// Square buttons a sixteenth of the screen wide with a third-width margin. At 1280 px wide

@@ -118,7 +118,7 @@ public class UnlockLevel_Manager : MonoBehaviour
 			messageFontToUse 		 = Font_Myr_Array[4];
 			titleFontToUse = Fonts[7];
 		}
-		else if(screenDPI >= 200 && screenDPI < 325)
+		else if(screenDPI >= 300 && screenDPI < 325)
 		{
 			messageFontToUse 		 = Font_Myr_Array[5];
 			titleFontToUse = Fonts[8];
@@ -188,7 +188,6 @@ public class UnlockLevel_Manager : MonoBehaviour
 			// fires once.
 			if(Input.touchCount == 1)
 			{
-				Touch fingerTouch = Input.touches[0];
 				
 		   		if( Input.GetTouch(0).phase == TouchPhase.Began)
 				{  					
