@@ -190,71 +190,61 @@ public class LevelSelection_Manager : MonoBehaviour
 	/// <summary>
 	/// Only 2 and 3 are handled; any other count leaves the buttons where they are.
 	/// </summary>
-	public virtual void OrganizeButtons(double nb)
+	public virtual void OrganizeButtons(double numberOfButtons)
 	{
-		if(nb == 2)
+		if(numberOfButtons == 2)
 		{
-			float wh1 = Screen.width / 3;
-			float wh2 = wh1;
-			float wh3 = wh1;
+			float buttonSize = Screen.width / 3;
 		
 			Rect inset = button1_guiTexture.pixelInset;
-			inset.width = wh3;
-			inset.height = wh2;
+			inset.width = buttonSize;
+			inset.height = buttonSize;
 			inset.x = 122;
 		
-			inset.y = Screen.height/2 - (wh2/2);
+			inset.y = Screen.height/2 - (buttonSize/2);
 			button1_guiTexture.pixelInset = inset;
 		
-			wh3 = wh1;
 			inset = button2_guiTexture.pixelInset;
-			inset.width = wh3;
+			inset.width = buttonSize;
 		
-			wh2 = wh1;
-			inset.height = wh2;
+			inset.height = buttonSize;
 			inset.x = 122;
-			inset.y = Screen.height/2 - (wh2/2);
+			inset.y = Screen.height/2 - (buttonSize/2);
 			button2_guiTexture.pixelInset = inset;
 		}
-		else if(nb == 3)
+		else if(numberOfButtons == 3)
 		{
 			// Integer division. At a width of 1280 each button is 320 square. The x values are
-			// 120, 480 and 840, which leaves a 40 pixel gap (wh1/8) between buttons, and the
-			// middle button is centred.
-			float wh1 = Screen.width / 4;
-			float wh2 = wh1;
-			float wh3 = wh1;
+			// 120, 480 and 840, which leaves a 40 pixel gap (buttonSize/8) between buttons, and
+			// the middle button is centred.
+			float buttonSize = Screen.width / 4;
 		
 			Rect inset = button1_guiTexture.pixelInset;
-			inset.width = wh3;
-			inset.height = wh2;
-			inset.x = Screen.width/2 - ((wh1*1.5f) + (wh1/8));
+			inset.width = buttonSize;
+			inset.height = buttonSize;
+			inset.x = Screen.width/2 - ((buttonSize*1.5f) + (buttonSize/8));
 					
-			inset.y = Screen.height/2 - (wh2/2);
+			inset.y = Screen.height/2 - (buttonSize/2);
 			button1_guiTexture.pixelInset = inset;
 			
 			
-			wh3 = wh1;
 			inset = button2_guiTexture.pixelInset;
-			inset.width = wh3;
+			inset.width = buttonSize;
 		
-			wh2 = wh1;
-			inset.height = wh2;
-			inset.x = Screen.width/2 - (wh1/2);
+			inset.height = buttonSize;
+			inset.x = Screen.width/2 - (buttonSize/2);
 		
-			inset.y = Screen.height/2 - (wh2/2);
+			inset.y = Screen.height/2 - (buttonSize/2);
 			button2_guiTexture.pixelInset = inset;
 		
 		
-			wh3 = wh1;
 			inset = button3_guiTexture.pixelInset;
-			inset.width = wh3;
+			inset.width = buttonSize;
 		
-			wh2 = wh1;
-			inset.height = wh2;
-			inset.x = Screen.width/2 + ((wh1*0.5f) + (wh1/8));		
+			inset.height = buttonSize;
+			inset.x = Screen.width/2 + ((buttonSize*0.5f) + (buttonSize/8));		
 			
-			inset.y = Screen.height/2 - (wh2/2);
+			inset.y = Screen.height/2 - (buttonSize/2);
 			button3_guiTexture.pixelInset = inset;
 		}
 	}
