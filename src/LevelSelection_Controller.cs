@@ -133,9 +133,6 @@ public class LevelSelection_Controller : MonoBehaviour
 		//allows the class to change the position of the button on the screen
 		public virtual void  OrganizeButtons (GUITexture[] buttons)
 		{
-				float heightScreen = Screen.height;
-				float widthScreen = Screen.width;
-				
 				float buttonWidth;
 				float buttonHeight;
 				float buttonXPos;

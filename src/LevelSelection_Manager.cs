@@ -84,21 +84,18 @@ public class LevelSelection_Manager : MonoBehaviour
 		
 		levelButtonSound = GetComponent(typeof(AudioSource)) as AudioSource;
 
-		var screenWidth = currentDeviceWidth;
-		var screenHeight = currentDeviceHeight;
-				
 		Rect inset = backgroundImage.guiTexture.pixelInset;
-		inset.width = screenWidth;
+		inset.width = currentDeviceWidth;
 		backgroundImage.guiTexture.pixelInset = inset;
 		inset = loadingScreen.guiTexture.pixelInset;
-		inset.width = screenWidth;
+		inset.width = currentDeviceWidth;
 		loadingScreen.guiTexture.pixelInset = inset;
 				
 		inset = backgroundImage.guiTexture.pixelInset;
-		inset.height = screenHeight;
+		inset.height = currentDeviceHeight;
 		backgroundImage.guiTexture.pixelInset = inset;
 		inset = loadingScreen.guiTexture.pixelInset;
-		inset.height = screenHeight;
+		inset.height = currentDeviceHeight;
 		loadingScreen.guiTexture.pixelInset = inset;
 
 		button1_guiTexture.texture = jungleButtonPicture;
@@ -387,7 +384,7 @@ public class LevelSelection_Manager : MonoBehaviour
 	{
 		// The int overload of Random.Range excludes its maximum, so the index is 0 to 3 and
 		// animalFacts needs at least 4 entries.
-		factRandomNumber = (int)Mathf.Round(UnityEngine.Random.Range(0, 4));
+		factRandomNumber = UnityEngine.Random.Range(0, 4);
 		sizeOfFactText = factTextStyle.CalcSize (new GUIContent(animalFacts[factRandomNumber]));
 
 		loadingScreen.guiTexture.enabled = true;

@@ -82,7 +82,7 @@ public class Loading_Manager : MonoBehaviour
 		showAnimalFact = true;
 
 		// The int overload gives 0 to 24, so animalFacts needs at least 25 entries.
-		factRandomNumber = (int)Mathf.Round(UnityEngine.Random.Range(0, 25));
+		factRandomNumber = UnityEngine.Random.Range(0, 25);
 		textFact.text = animalFacts[factRandomNumber];
 		sizeOfFactText = factTextStyle.CalcSize (new GUIContent(animalFacts[factRandomNumber]));	
 		// tk2dTextMesh applies text changes only on Commit.

@@ -71,7 +71,7 @@ public class Waypoint : MonoBehaviour
 
 	public virtual void Accell ()
 	{
-		if ((bool) animation["walk"])
+		if (animation["walk"])
 		{
 			animation.CrossFade("walk");
 		}
